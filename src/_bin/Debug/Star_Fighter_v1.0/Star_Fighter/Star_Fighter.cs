@@ -872,7 +872,7 @@ namespace Star_Fighter
 					show_help();
 					break;	
 				case(System.Windows.Forms.Keys.P):
-					pause = true;
+					pause = !pause;
 					break;
 
 
