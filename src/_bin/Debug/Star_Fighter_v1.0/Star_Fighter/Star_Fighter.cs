@@ -821,6 +821,10 @@ namespace Star_Fighter
 			bomb2.Visible = false;
 			bomb3.Visible = false;
 			bomb4.Visible = false;
+			dropb1 = false;
+			dropb2 = false;
+			dropb3 = false;
+			dropb4 = false;
 			restore = new Point(01, 48);
 			bomb1.Location = restore;
 			bomb2.Location = restore;
