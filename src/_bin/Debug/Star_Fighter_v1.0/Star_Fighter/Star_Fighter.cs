@@ -798,7 +798,7 @@ namespace Star_Fighter
 		private void reset_level()
 		{
 			DialogResult result;
-			Point restore = new Point(01, 48);
+			Point restore = new Point(1, 48);
 			alien1.Location = restore;
 			if(!d1)
 				alien1.Visible = true;
@@ -806,7 +806,7 @@ namespace Star_Fighter
 			alien2.Location = restore;
 			if(!d2)
 				alien2.Visible = true;
-			restore = new Point(01, 144);
+			restore = new Point(1, 144);
 			alien3.Location = restore;
 			if(!d3)
 				alien3.Visible = true;
@@ -825,7 +825,7 @@ namespace Star_Fighter
 			dropb2 = false;
 			dropb3 = false;
 			dropb4 = false;
-			restore = new Point(01, 48);
+			restore = new Point(1, 48);
 			bomb1.Location = restore;
 			bomb2.Location = restore;
 			bomb3.Location = restore;
